@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace LTodo.Forms
+{
+    public partial class MainForm
+    {
+	}
+}
