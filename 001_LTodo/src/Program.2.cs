@@ -22,7 +22,7 @@ namespace LTodo
     /// Holds application-wide state: the open project, loaded change-log plug-ins, configuration,
     /// the UI culture list and the auto-save thread.
     /// </summary>
-    static class Program
+    static partial class Program
     {
         // Current project
         internal static Project currentProject = null;
@@ -32,7 +32,6 @@ namespace LTodo
         private static Dictionary<IChangeLogPlugin, PluginAssembly> pluginsAssembliesAssociations = null;
         private static PluginAssembly[] pluginsAssemblies;
         private static string appPath;
-        private static PrivateFontCollection privateFonts = null;
 
         // Other Threads
         private static Thread autoSaveThread;
@@ -200,18 +199,6 @@ namespace LTodo
             configuration.FormTopLeftPanelHeight = form.scTreeViewsContainer.SplitterDistance;
 
             configuration.Save();
-        }
-
-        /// <summary>
-        /// Create a new project
-        /// </summary>
-        /// <param name="projectName">Project's name</param>
-        internal static void CreateNewProject(string projectName)
-        {
-            if (currentProject != null)
-                UnloadProject();
-
-            currentProject = new Project(projectName);
         }
 
         /// <summary>
@@ -468,15 +455,6 @@ namespace LTodo
         }
 
         /// <summary>
-        /// Closing threads
-        /// </summary>
-        internal static void StopThreads()
-        {
-            // Thread.Abort can interrupt a save already in progress.
-            autoSaveThread.Abort();
-        }
-
-        /// <summary>
         /// Loads embeded TTF fonts
         /// </summary>
         internal static void LoadPrivateFonts()
@@ -487,7 +465,8 @@ namespace LTodo
                 throw (new FileNotFoundException("La police Segoe UI est introuvable"));
 
             privateFonts = new PrivateFontCollection ();
-            privateFonts.AddFontFile(appPath + "\\segoeui.ttf");
+            privateFonts.AddFontFile(Path.Combine(appPath, "segoeui.ttf"));
+            LibGdiplusFontFix.Apply(privateFonts);
         }
 
         #region Delegates

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace LTodo
+namespace LTodo.Forms
 {
     /// <summary>
     /// A user control drawn entirely in OnPaint: a translucent rounded fill, plus a top reflection

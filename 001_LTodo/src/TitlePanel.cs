@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-namespace LTodo
+namespace LTodo.Forms
 {
     /// <summary>
     /// Banner panel: a flat blue top, a blue gradient band in the last 60 pixels and a faint shadow

@@ -25,6 +25,14 @@ namespace BasePlugins
 		public override LTodo.Core.PluginParameter[] Parameters { get { return parameters; } set { parameters = value; } }
 
 		/// <summary>
+		/// Registers the DejaVu stand-in for the Windows fonts before the first XFont is made.
+		/// </summary>
+		static PDFChangeLogGenerator()
+		{
+			PdfSharp.Fonts.GlobalFontSettings.FallbackFontResolver = new DejaVuFontResolver();
+		}
+
+		/// <summary>
 		/// Generate a ChangeLog from the given parameters.
 		/// </summary>
 		/// <param name="source">The release the ChangeLog is made of</param>
@@ -43,8 +51,8 @@ namespace BasePlugins
 			// Unicode encoding lets names and descriptions use characters outside the Windows ANSI
 			// set.
 			XPdfFontOptions fontOptions = new XPdfFontOptions(PdfFontEncoding.Unicode, PdfFontEmbedding.Default);
-			XFont titleFont = new XFont("Tahoma", 19, XFontStyle.Bold, fontOptions);
-			XFont contentFont = new XFont("Lucida Console", 10, XFontStyle.Regular, fontOptions);
+			XFont titleFont = new XFont("Tahoma", 19, XFontStyleEx.Bold, fontOptions);
+			XFont contentFont = new XFont("Lucida Console", 10, XFontStyleEx.Regular, fontOptions);
 			PdfSharp.Drawing.Layout.XTextFormatter tf = new PdfSharp.Drawing.Layout.XTextFormatter(gfx);
 
 			// Defines titleRectangle and contentRectangle

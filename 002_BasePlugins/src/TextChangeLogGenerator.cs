@@ -42,7 +42,7 @@ namespace BasePlugins
 			{
 				// Only completed groups are written. An empty group description only drops the
 				// header line; the group's tasks are still listed.
-				if (source.TaskGroups[fg].State == TodoState.Completed)
+				if (source.TaskGroups[fg].State == LTodo.Core.TodoState.Done)
 				{
 					// Writes the feature group name
 					if (!String.Equals(string.Empty, source.TaskGroups[fg].ChangeLogDescription)) sb.AppendLine(" * " + source.TaskGroups[fg].ChangeLogDescription);

@@ -15,7 +15,7 @@ namespace LTodo.Forms
     /// A class providing a dialog allowing the user to customize some parts
     /// of LTodo's behavior
     /// </summary>
-    public class OptionsForm : Form
+    public partial class OptionsForm : Form
     {
         #region Designer content
         private GroupBox grpLanguageSelection;
@@ -603,6 +603,12 @@ namespace LTodo.Forms
             lbSaveIntervalTitle.Enabled = cbAutoSaveEnabled.Checked;
             lbSaveIntervalUnit.Enabled = cbAutoSaveEnabled.Checked;
             numAutoSaveInterval.Enabled = cbAutoSaveEnabled.Checked;
+
+            // Task color labels use the private font.
+            this.lbDefaultTaskColor.Font = new Font(Program.PrivateFonts.Families[0], 9f, FontStyle.Regular);
+            this.lbDoneTaskColor.Font = new Font(Program.PrivateFonts.Families[0], 9f, FontStyle.Regular);
+            this.lbAbortedTaskColor.Font = new Font(Program.PrivateFonts.Families[0], 9f, FontStyle.Regular);
+            this.lbActiveTaskColor.Font = new Font(Program.PrivateFonts.Families[0], 9f, FontStyle.Regular);
         }
 
         #endregion//Constructor/Destructor

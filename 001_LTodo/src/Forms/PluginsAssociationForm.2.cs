@@ -23,10 +23,6 @@ namespace LTodo.Forms {
         private Font pluginNameFont = new Font("Segoe UI", 9f, FontStyle.Bold);
         private Font pluginInformationsFont = new Font("Segoe UI", 8f, FontStyle.Regular);
 
-        public IChangeLogPlugin SelectedPlugin {
-            get { return (IChangeLogPlugin)lsbChangeLogPluginsList.SelectedItem; }
-        }
-
         public PluginsAssociationForm() {
             InitializeComponent();
 
@@ -38,9 +34,7 @@ namespace LTodo.Forms {
             // Only plugins the current project does not already use are listed, matched by the
             // plugin's ToString() value; if every plugin is in use the list is empty and OK stays
             // disabled.
-            foreach (IChangeLogPlugin plugin in Program.ChangeLogPlugins.Values) {
-                if (!Program.currentProject.UsePlugin(plugin.ToString())) lsbChangeLogPluginsList.Items.Add(plugin);
-            }
+            LoadPluginsList();
             btOk.Enabled = false;
 
             // The gradient runs from y=0 to y=ItemHeight (40 in the designer), so it is built

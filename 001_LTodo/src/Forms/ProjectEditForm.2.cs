@@ -39,8 +39,8 @@ namespace LTodo.Forms {
             this.btCancel.Text = Program.resourceManager.GetString("Button.Cancel");
             this.btOk.Text = Program.resourceManager.GetString("Button.OK");
 
-            // A null source means creating a project; otherwise the name box is prefilled, but no
-            // plugin box is pre-checked.
+            // A null source means creating a project; otherwise the name box is prefilled and the
+            // boxes of the plugins the project uses are pre-checked below.
             if (source == null) {
                 this.Text = Program.resourceManager.GetString("ProjectEditForm.Title.Create");
             } else {
@@ -58,8 +58,18 @@ namespace LTodo.Forms {
                 pluginCheckBox.AutoSize = true;
                 pluginCheckBox.Tag = plugin;
                 pluginCheckBox.CheckedChanged += new EventHandler(pluginCheckBox_CheckedChanged);
+                // Search if this plugin is a usedPlugin
+                // (after the handler is attached, so that pluginsToUseCount counts the box).
+                if ((object)source != null)
+                    pluginCheckBox.Checked = source.UsePlugin(plugin.ToString());
                 flpPluginsSelectionContent.Controls.Add(pluginCheckBox);
             }
+
+            // Configuration parameters
+            this.ControlBox = false;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
         }
 
         /// <summary>

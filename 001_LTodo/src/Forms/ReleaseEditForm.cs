@@ -51,6 +51,12 @@ namespace LTodo.Forms
 
             this.InitializeComponent();
 
+            // Controls settings
+            this.ControlBox = false;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+
             this.lbReleaseCodeNameTitle.Text = Program.resourceManager.GetString("ReleaseEditForm.ReleaseCodeNameTitle");
             this.lbReleaseVersionTitle.Text = Program.resourceManager.GetString("ReleaseEditForm.ReleaseVersionTitle");
             this.lbReleaseDescription.Text = Program.resourceManager.GetString("ReleaseEditForm.ReleaseDescriptionTitle");

@@ -13,7 +13,7 @@ namespace LTodo.Forms
     /// Dialog that creates or edits a single task; the caller reads the name, type and both texts
     /// after ShowDialog returns OK.
     /// </summary>
-    public class TaskEditForm : Form
+    public partial class TaskEditForm : Form
     {
         IContainer components;
         private Button btCancel;
@@ -27,39 +27,6 @@ namespace LTodo.Forms
         private TextBox tbTaskChangeLogDescriptionValue;
         private Label lbTaskChangeLogDescriptionTitle;
 
-        public string TaskName
-        {
-            get
-            {
-                return tbTaskNameValue.Text;
-            }
-        }
-        public string TaskDescription
-        {
-            get
-            {
-                return tbTaskDescriptionValue.Text;
-            }
-        }
-        public string TaskChangeLogDescription
-        {
-            get
-            {
-                return tbTaskChangeLogDescriptionValue.Text;
-            }
-        }
-        /// <summary>
-        /// The combo index is cast straight to TaskType, so the item order added in the constructor
-        /// must match the enum values, Adding first and Fix second.
-        /// </summary>
-        public TaskType TaskType
-        {
-            get
-            {
-                return (TaskType)cmbTaskTypeValue.SelectedIndex;
-            }
-        }
-
         /// <summary>
         /// 创建一个TaskEditForm对象，如果source为空表示是新建，否则表示编辑内容
         /// </summary>
@@ -68,13 +35,25 @@ namespace LTodo.Forms
         {
             InitializeComponent();
 
+            // Char limit
+            this.tbTaskChangeLogDescriptionValue.MaxLength = 250;
+
+            // Font settings
+            this.lbTaskTypeTitle.Font = new Font(Program.PrivateFonts.Families[0], 9f, FontStyle.Regular);
+
+            // Controls settings
+            this.ControlBox = false;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+
             lbTaskNameTitle.Text = Program.resourceManager.GetString("TaskEditForm.TaskNameTitle");
             lbTaskDescriptionTitle.Text = Program.resourceManager.GetString("TaskEditForm.TaskDescriptionTitle");
             lbTaskChangeLogDescriptionTitle.Text = Program.resourceManager.GetString("TaskEditForm.TaskChangeLogDescriptionTitle");
             lbTaskTypeTitle.Text = Program.resourceManager.GetString("TaskEditForm.TaskTypeTitle");
 
-            // Item order matters: index 0 is Adding and index 1 is Fix, matching the TaskType
-            // cast.
+            // Item order matters: index 0 is New and index 1 is Fix, matching the TaskType
+            // property.
             cmbTaskTypeValue.Items.Add(Program.resourceManager.GetString("Task.Type.Adding"));
             cmbTaskTypeValue.Items.Add(Program.resourceManager.GetString("Task.Type.Fix"));
 
@@ -91,8 +70,8 @@ namespace LTodo.Forms
                 tbTaskDescriptionValue.Text = source.Description.Replace("\n", "\r\n");
                 tbTaskChangeLogDescriptionValue.Text = source.ChangeLogDescription.Replace("\n","\r\n");
 
-                // Any type other than Adding selects index 1, the Fix entry.
-                if (source.Type == TaskType.Adding)
+                // Any type other than New selects index 1, the Fix entry.
+                if (source.Type == TaskType.New)
                 {
                     cmbTaskTypeValue.SelectedIndex = 0;
                 }
@@ -104,7 +83,7 @@ namespace LTodo.Forms
             else
             {
                 this.Text = Program.resourceManager.GetString("TaskEditForm.Title.Create");
-                // A new task starts as Adding so the TaskType property never reads index -1.
+                // A new task starts as New so the TaskType property never reads index -1.
                 cmbTaskTypeValue.SelectedIndex = 0;
             }
         }

@@ -13,7 +13,7 @@ namespace LTodo.Forms
     /// Dialog that creates or edits a task group; the caller reads the three text properties after
     /// ShowDialog returns OK.
     /// </summary>
-    public class TaskGroupEditForm : Form
+    public partial class TaskGroupEditForm : Form
     {
         IContainer components;
         private Label lbTaskGroupNameTitle;
@@ -152,6 +152,15 @@ namespace LTodo.Forms
         public TaskGroupEditForm(TaskGroup source)
         {
             InitializeComponent();
+
+            // Char limit
+            this.tbTaskGroupChangeLogDescriptionValue.MaxLength = 250;
+
+            // Controls settings
+            this.ControlBox = false;
+            this.MinimizeBox = false;
+            this.MaximizeBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 
             lbTaskGroupNameTitle.Text = Program.resourceManager.GetString("TaskGroupEditForm.TaskGroupNameTitle");
             lbTaskGroupInternalDescriptionTitle.Text = Program.resourceManager.GetString("TaskGroupEditForm.InternalDescriptionTitle");
