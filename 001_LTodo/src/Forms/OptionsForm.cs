@@ -582,9 +582,9 @@ namespace LTodo.Forms
             // Removes the empty string the designer put in the list. Left in, it could be selected
             // and the cast in SelectedCulture would throw InvalidCastException.
             cmbLanguage.Items.Clear();
-            for (int i = 0; i < Program.availableCultures.Length; ++i)
+            for (int i = 0; i < Program.GetLocalizedCultures().Length; ++i)
             {
-                cmbLanguage.Items.Add(Program.availableCultures[i]);
+                cmbLanguage.Items.Add(Program.GetLocalizedCultures()[i]);
             }
             // If no entry equals the current UI culture, nothing is selected and SelectedCulture
             // returns null.

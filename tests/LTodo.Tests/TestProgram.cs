@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace LTodo.Tests
+{
+    /// <summary>
+    /// Sets Program up as Main does, with LTodo.exe, segoeui.ttf and plugins/ in the test folder,
+    /// and closes the message boxes a dialog shows.
+    /// </summary>
+    internal static class TestProgram
+    {
+        private static bool started;
+
+        internal static void Start()
+        {
+            if (started)
+                return;
+            started = true;
+
+            typeof(Program).GetField("appPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.GetDirectoryName(typeof(Program).Assembly.Location));
+            Program.LoadPrivateFonts();
+            Program.LoadPlugins();
+            Program.configuration = ProgramConfiguration.Load();
+            Program.ChangeUICulture("en-US");
+            typeof(Program).GetField("form", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new LTodo.Forms.MainForm());
+        }
+
+        internal static string NewFolder()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "ltodo-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        /// <summary>
+        /// Runs the action and closes each message box it opens, returning their texts.
+        /// </summary>
+        internal static List<string> CloseMessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 100;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+                    {
+                        if (form.GetType().Name == "MessageBoxForm")
+                        {
+                            texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+                            form.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return texts;
+        }
+
+        private static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form form in forms)
+                yield return form;
+        }
+
+        internal static T Find<T>(Control form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+    }
+}
