@@ -23,9 +23,28 @@ namespace LTodo.Tests
             typeof(Program).GetField("appPath", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Path.GetDirectoryName(typeof(Program).Assembly.Location));
             Program.LoadPrivateFonts();
             Program.LoadPlugins();
+            File.Delete(Path.Combine(Program.AppPath, "configuration.xml"));
             Program.configuration = ProgramConfiguration.Load();
             Program.ChangeUICulture("en-US");
             typeof(Program).GetField("form", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new LTodo.Forms.MainForm());
+        }
+
+        /// <summary>
+        /// Runs the action on a second main window, which stops listening to Program afterwards.
+        /// </summary>
+        internal static void WithMainForm(Action<LTodo.Forms.MainForm> action)
+        {
+            FieldInfo projectLoaded = typeof(Program).GetField("ProjectLoaded", BindingFlags.NonPublic | BindingFlags.Static);
+            object handlers = projectLoaded.GetValue(null);
+            try
+            {
+                using (LTodo.Forms.MainForm form = new LTodo.Forms.MainForm())
+                    action(form);
+            }
+            finally
+            {
+                projectLoaded.SetValue(null, handlers);
+            }
         }
 
         internal static string NewFolder()
