@@ -1358,6 +1358,7 @@ namespace LTodo.Forms
                         this.GenerateUsedPluginsList();
 
                         // Activation des menus de sauvegarde
+                        this.lbAssociatedPlugins.Enabled = true;
                         this.mnuFile_btSaveProject.Enabled = true;
                         this.mnuFile_btSaveProjectAs.Enabled = true;
                         this.tsMainToolStrip_btSaveProject.Enabled = true;
@@ -1651,6 +1652,8 @@ namespace LTodo.Forms
 			this.CheckIfProjectMustBeSaved(out result);
 
 			this.CloseCurrentProject();
+			// Already asked: FormClosing must not ask again.
+			this.currentProjectMustBeSaved = false;
 
 			Application.Exit();
 		}
@@ -1853,7 +1856,7 @@ namespace LTodo.Forms
 						this.GenerateReleaseTree(Program.currentProject.Releases[i], tvProjectTree.Nodes[i]);
 					}
 
-					this.tvProjectTree.SelectedNode = n;
+					this.tvProjectTree.SelectedNode = this.tvProjectTree.Nodes[Array.IndexOf(Program.currentProject.Releases, newRelease)];
 					this.selectedElement = newRelease;
 					this.DisplayElementInformations();
 					this.currentProjectMustBeSaved = true;
@@ -1967,6 +1970,7 @@ namespace LTodo.Forms
 						Program.currentProject.SortReleases();
 
 						this.tvProjectTree.Nodes.Insert(Array.IndexOf<object>(Program.currentProject.Releases, releaseNode.Tag), releaseNode);
+						this.tvProjectTree.SelectedNode = releaseNode;
 					}
 
 
@@ -2231,7 +2235,14 @@ namespace LTodo.Forms
             switch (result)
             {
                 case DialogResult.Yes:
-					Program.GenerateChangeLogs((ProjectRelease)sender);
+                    try
+                    {
+                        Program.GenerateChangeLogs((ProjectRelease)sender);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message);
+                    }
                     break;
             }
         }
@@ -2326,8 +2337,7 @@ namespace LTodo.Forms
         }
 
         /// <summary>
-        /// Rebuilds one release down to tasks only; nested groups inside groups are not shown by
-        /// this method.
+        /// Rebuilds one release down to its nested groups and tasks.
         /// </summary>
         private void GenerateReleaseTree(ProjectRelease release, TreeNode owner)
         {
@@ -2341,15 +2351,7 @@ namespace LTodo.Forms
                     taskGroupNode.Tag = childTaskGroup;
                     owner.Nodes.Add(taskGroupNode);
 
-                    if (childTaskGroup.Tasks != null)
-                    {
-                        foreach (Task task in childTaskGroup.Tasks)
-                        {
-                            TreeNode taskNode = new TreeNode();
-                            taskNode.Tag = task;
-                            taskGroupNode.Nodes.Add(taskNode);
-                        }
-                    }
+                    GenerateTaskGroupTree(childTaskGroup, taskGroupNode);
                 }
             }
         }
@@ -3194,6 +3196,7 @@ namespace LTodo.Forms
                 // The list index matches UsedPlugins, as both are filled in the same order.
                 Program.currentProject.RemovePlugin(Program.currentProject.UsedPlugins[this.lsbProjectPluginsList.SelectedIndex]);
                 this.lsbProjectPluginsList.Items.RemoveAt(lsbProjectPluginsList.SelectedIndex);
+                this.currentProjectMustBeSaved = true;
             }
         }
 
@@ -3208,6 +3211,7 @@ namespace LTodo.Forms
                     Program.currentProject.UsedPlugins[Program.currentProject.UsedPlugins.Length - 1].Parameters = form.SelectedPlugin.Parameters;
                     // On actualise  la liste du projet courant.
                     this.GenerateUsedPluginsList();
+                    this.currentProjectMustBeSaved = true;
                 }
             }
         }
