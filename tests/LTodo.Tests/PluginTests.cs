@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using LTodo.Core;
 using Xunit;
 
@@ -18,6 +19,39 @@ namespace LTodo.Tests
             Assert.Equal(new[] { "BasePlugins.PDFChangeLogGenerator", "BasePlugins.TextChangeLogGenerator" }, new System.Collections.Generic.SortedSet<string>(Program.ChangeLogPlugins.Keys));
             foreach (IChangeLogPlugin plugin in Program.ChangeLogPlugins.Values)
                 Assert.Equal("output_path", plugin.Parameters[0].Name);
+        }
+
+        [Fact]
+        public void ShowConfigurationForm_KeepsTheDialogOpenOnAnEmptyPath_ThenStoresTheFolder()
+        {
+            IChangeLogPlugin plugin = Program.ChangeLogPlugins["BasePlugins.TextChangeLogGenerator"];
+            string folder = TestProgram.NewFolder();
+            bool stayedOpen = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.GetType().Name != "PathConfigurationForm")
+                            continue;
+                        TextBox path = TestProgram.Find<TextBox>(form, "tbOutputPathValue");
+                        path.Text = String.Empty;
+                        TestProgram.Find<Button>(form, "btOK").PerformClick();
+                        stayedOpen = form.Visible && form.DialogResult == DialogResult.None;
+                        path.Text = folder;
+                        TestProgram.Find<Button>(form, "btOK").PerformClick();
+                        timer.Stop();
+                        return;
+                    }
+                };
+                timer.Start();
+                plugin.ShowConfigurationForm();
+            }
+
+            Assert.True(stayedOpen);
+            Assert.Equal(folder, plugin.Parameters[0].Content);
         }
 
         /// <summary>
