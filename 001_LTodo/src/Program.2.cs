@@ -118,10 +118,18 @@ namespace LTodo
             Application.SetCompatibleTextRenderingDefault(false);
 
             // A path on the command line, as passed by the file association's "%1", takes priority
-            // over reopening the last project. A load failure here is not caught and ends startup.
+            // over reopening the last project. A load failure shows its message and starts with no
+            // project.
             if (args != null && args.Length > 0 && args[0] != string.Empty)
             {
-                LoadProjectFromFile(args[0]);
+                try
+                {
+                    LoadProjectFromFile(args[0]);
+                }
+                catch (IOException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
             else
             {

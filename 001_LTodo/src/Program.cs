@@ -49,7 +49,7 @@ namespace LTodo
 
         /// <summary>
         /// Abort is called only when the thread object exists. StopThreads runs from FormClosing
-        /// even when closing is cancelled.
+        /// when the close goes ahead.
         /// </summary>
         static internal void StopThreads()
         {

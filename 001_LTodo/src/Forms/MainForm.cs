@@ -1181,6 +1181,8 @@ namespace LTodo.Forms
 
                 this.currentProjectMustBeSaved = false;
                 this.pnWelcomePanel.Visible = false;
+                this.Text = "LTodo " + Application.ProductVersion + " - " + Program.currentProject.Name;
+                this.niTrayIcon.Text = "L-Todo - " + Program.currentProject.Name;
             }
 
 			this.RebuildHistory();
@@ -1569,11 +1571,13 @@ namespace LTodo.Forms
 			if (result == DialogResult.Cancel)
 				e.Cancel = true;
 			else
+			{
 				this.CloseCurrentProject();
+				Program.StopThreads();
+			}
 
-			// Configuration is saved and threads stopped even when closing is cancelled.
+			// Configuration is saved even when closing is cancelled.
 			Program.SaveConfiguration();
-			Program.StopThreads();
 		}
 		
 		private void SplitContainer_SplitterMoved(object sender, SplitterEventArgs e)
@@ -1635,9 +1639,8 @@ namespace LTodo.Forms
 
 				if (dialog.ShowDialog() == DialogResult.OK)
 				{
-					// Calls Project.SaveAs directly, not Program.SaveProjectAs which passes the
-					// project version.
-					Program.currentProject.SaveAs(dialog.FileName);
+					// Program.SaveProjectAs also puts the new path first in the history.
+					Program.SaveProjectAs(dialog.FileName);
 					this.currentProjectMustBeSaved = false;
 
 					this.RebuildHistory();
@@ -1648,8 +1651,10 @@ namespace LTodo.Forms
 		private void mnuFile_btQuitApplication_Click(object sender, EventArgs e)
 		{
 			DialogResult result;
-			// The answer is ignored: Cancel still closes the project and exits.
+			// Cancel keeps the project open and the program running.
 			this.CheckIfProjectMustBeSaved(out result);
+			if (result == DialogResult.Cancel)
+				return;
 
 			this.CloseCurrentProject();
 			// Already asked: FormClosing must not ask again.
