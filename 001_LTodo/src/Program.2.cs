@@ -137,9 +137,8 @@ namespace LTodo
                 {
                     try
                     {
-                        // Only IOException is caught, which covers load failures that
-                        // LoadProjectFromFile rewraps. A missing plug-in throws a plain Exception,
-                        // which is not caught here.
+                        // Only IOException is caught, which covers every load failure, a missing
+                        // plug-in included, since LoadProjectFromFile reports them all that way.
                         LoadProjectFromFile(configuration.LastProjects[0]);
                     }
                     catch (IOException ex)
@@ -230,13 +229,17 @@ namespace LTodo
                 throw new IOException("Impossible de charger le fichier " + path + " :\r\n" + ex.Message);
             }
 
-            // Each plug-in the project uses must be installed. Its saved parameters are pushed
-            // into the shared plug-in instance, overwriting whatever a previous project set.
+            // Each plug-in the project uses must be installed, or the project is unloaded and the
+            // load fails like any other. Its saved parameters are pushed into the shared plug-in
+            // instance, overwriting whatever a previous project set.
             if (currentProject.UsedPlugins != null)
                 for (int i = 0; i < currentProject.UsedPlugins.Length; i++)
                 {
                     if (!ChangeLogPlugins.ContainsKey(currentProject.UsedPlugins[i].Name))
-                        throw (new Exception("Plugin not found."));
+                    {
+                        UnloadProject();
+                        throw new IOException("Impossible de charger le fichier " + path + " :\r\nPlugin not found.");
+                    }
 
                     ChangeLogPlugins[currentProject.UsedPlugins[i].Name].Parameters =
                             currentProject.UsedPlugins[i].Parameters;
@@ -318,13 +321,14 @@ namespace LTodo
         {
             RegistryKey keyClasses = Registry.ClassesRoot;
 
-            // The existing .plt entry and the ProgID it names are deleted first, so the extension
-            // is reassigned even if another program had claimed it.
+            // The existing .plt entry and the ProgID it names, where it names one, are deleted
+            // first, so the extension is reassigned even if another program had claimed it.
             if (keyClasses.OpenSubKey(".plt") != null)
             {
                 //remove association
                 string ch = (string)keyClasses.OpenSubKey(".plt").GetValue("");
-                keyClasses.DeleteSubKeyTree(ch);
+                if (ch != null)
+                    keyClasses.DeleteSubKeyTree(ch, false);
                 keyClasses.DeleteSubKey(".plt");
             }
 
@@ -455,10 +459,15 @@ namespace LTodo
                 // spin with no pause between checks.
                 Thread.Sleep(configuration.AutoSaveInterval * 60 * 1000);
 
+                // The save runs on the UI thread, between the user's edits, so it never meets a
+                // project that is half changed, unloaded or replaced.
                 if (configuration.AutoSaveEnabled)
-                    if (currentProject != null)
-                        if (!string.IsNullOrEmpty(currentProject.FilePath))
-                            SaveProject();
+                    form.Invoke(new MethodInvoker(delegate
+                    {
+                        if (currentProject != null)
+                            if (!string.IsNullOrEmpty(currentProject.FilePath))
+                                SaveProject();
+                    }));
             }
         }
 

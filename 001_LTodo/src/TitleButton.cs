@@ -48,9 +48,8 @@ namespace LTodo.Forms
         public Image Image
         {
             get { return image; }
-            // Setting a new image keeps any disabled copy already built from the previous image,
-            // because GenerateDisabledImage rebuilds only when disabledImage is null.
-            set { image = value; }
+            // A new image drops the disabled copy of the previous one and builds its own.
+            set { image = value; disabledImage = null; GenerateDisabledImage(); }
         }
 
         /// <summary>
@@ -75,8 +74,7 @@ namespace LTodo.Forms
         public string ButtonText
         {
             get { return buttonText; }
-            // Setting the text does not invalidate, so the change shows only on the next repaint.
-            set { buttonText = value; }
+            set { buttonText = value; this.Invalidate(); }
         }
 
         /// <summary>
@@ -121,7 +119,7 @@ namespace LTodo.Forms
             this.SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.SupportsTransparentBackColor | ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.Opaque, false);
 
-            // Image is still null at construction, so nothing is built here; OnEnabledChanged
+            // Image is still null at construction, so nothing is built here; the Image setter
             // builds the disabled copy later.
             GenerateDisabledImage();
         }
@@ -158,10 +156,10 @@ namespace LTodo.Forms
         /// <param name="pevent"></param>
         protected override void OnPaint(PaintEventArgs pevent)
         {
-            // The outline is built once and reused, so it keeps the size the control had at first
-            // paint even after a resize.
-            if (path == null)
-                path = GenerateGraphicsPath();
+            // The outline is rebuilt on each paint, so it follows the control's current size.
+            if (path != null)
+                path.Dispose();
+            path = GenerateGraphicsPath();
 
             pevent.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
 
@@ -221,7 +219,8 @@ namespace LTodo.Forms
                             Color.FromArgb(180, Color.White));
 
                         pevent.Graphics.SmoothingMode = SmoothingMode.Default;
-                        pevent.Graphics.DrawPath(new Pen(penColor), pathInside);
+                        using (Pen pen = new Pen(penColor))
+                            pevent.Graphics.DrawPath(pen, pathInside);
                         pevent.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
                         pevent.Graphics.FillPath(brGlow, pathInside);
                         penColor.Dispose();
@@ -230,7 +229,9 @@ namespace LTodo.Forms
                 }
 
                 /* Affichage de la bordure */
-                pevent.Graphics.DrawPath(new Pen(new SolidBrush(Color.FromArgb(125, Color.White)), 1f), path);
+                using (SolidBrush borderBrush = new SolidBrush(Color.FromArgb(125, Color.White)))
+                using (Pen borderPen = new Pen(borderBrush, 1f))
+                    pevent.Graphics.DrawPath(borderPen, path);
             }
 
             /* Affichage de l'intérieur */
@@ -279,9 +280,11 @@ namespace LTodo.Forms
                     break;
             }
 
-            pevent.Graphics.DrawString(buttonText, this.Font
-                , new SolidBrush(Color.FromArgb(this.Enabled == true ? 255 : 150, this.ForeColor))
-                , rect, f);
+            using (SolidBrush textBrush = new SolidBrush(Color.FromArgb(this.Enabled == true ? 255 : 150, this.ForeColor)))
+                pevent.Graphics.DrawString(buttonText, this.Font
+                    , textBrush
+                    , rect, f);
+            f.Dispose();
 
             if (image != null)
                 pevent.Graphics.DrawImageUnscaledAndClipped(this.Enabled == true ? image : disabledImage, new Rectangle(5, 5, image.Width, image.Height));
@@ -331,8 +334,8 @@ namespace LTodo.Forms
         {
             if (this.Enabled == false)
             {
-                // Built only when the button becomes disabled, and only once per control because
-                // an existing copy is kept.
+                // Built when the button becomes disabled, unless the current image already has
+                // its copy.
                 GenerateDisabledImage();
             }
 

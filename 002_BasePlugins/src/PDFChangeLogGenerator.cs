@@ -59,10 +59,11 @@ namespace BasePlugins
 			string projectTitle = "Projet " + projectName + " - Release " + source.VersionString;
 			// The title height is measured once and both rectangles are derived from it. On a
 			// 595-point-wide A4 page with a measured height of 23, the title box spans x 15 to 580
-			// and y 15 to 43. The content starts at x 25, y 53 and is 545 wide.
+			// and y 15 to 43. The content starts at x 25, y 53, is 545 wide and ends 25 points
+			// above the page bottom.
 			XSize labelAsXSize = gfx.MeasureString(projectTitle, titleFont);
 			XRect titleRectangle = new XRect(15, 15, Page.Width - 30, labelAsXSize.Height + 5);
-			XRect contentRectangle = new XRect(25, labelAsXSize.Height + 30, Page.Width - 50, Page.Height - labelAsXSize.Height + 25);
+			XRect contentRectangle = new XRect(25, labelAsXSize.Height + 30, Page.Width - 50, Page.Height - labelAsXSize.Height - 55);
 			// Generates title
 			gfx.DrawRectangle(XBrushes.LightGray, titleRectangle);
 			// The formatter keeps its last alignment, so it is set before each DrawString call.

@@ -123,8 +123,9 @@ namespace LTodo.Tests
             Project unknown = new Project("Unknown");
             unknown.AddPlugin(new PluginConfiguration("Nowhere.Plugin"));
             unknown.SaveAs(Path.Combine(folder, "unknown.plt"));
-            Exception ex = Assert.Throws<Exception>(() => Program.LoadProjectFromFile(unknown.FilePath));
-            Assert.Equal("Plugin not found.", ex.Message);
+            IOException ex = Assert.Throws<IOException>(() => Program.LoadProjectFromFile(unknown.FilePath));
+            Assert.EndsWith("Plugin not found.", ex.Message);
+            Assert.Null(Program.currentProject);
 
             for (int i = 0; i < 6; i++)
                 new Project("P" + i).SaveAs(Path.Combine(folder, i + ".plt"));

@@ -55,9 +55,10 @@ namespace LTodo.Tests
         }
 
         /// <summary>
-        /// Runs the action and closes each message box it opens, returning their texts.
+        /// Runs the action and closes each message box it opens, returning their texts; with an
+        /// answer the boxes give it, and fill handles any other dialog the action shows.
         /// </summary>
-        internal static List<string> CloseMessageBoxes(Action action)
+        internal static List<string> CloseMessageBoxes(Action action, DialogResult answer = DialogResult.None, Action<Form> fill = null)
         {
             List<string> texts = new List<string>();
             using (Timer timer = new Timer())
@@ -70,8 +71,13 @@ namespace LTodo.Tests
                         if (form.GetType().Name == "MessageBoxForm")
                         {
                             texts.Add((string)form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
-                            form.Close();
+                            if (answer == DialogResult.None)
+                                form.Close();
+                            else
+                                form.DialogResult = answer;
                         }
+                        else if (fill != null && form.Modal)
+                            fill(form);
                     }
                 };
                 timer.Start();
@@ -89,6 +95,28 @@ namespace LTodo.Tests
         internal static T Find<T>(Control form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Calls a private method of an object, or a static one of a type, as its event or caller
+        /// would.
+        /// </summary>
+        internal static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            try
+            {
+                return type.GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(target is Type ? null : target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        internal static FieldInfo Field(Type type, string name)
+        {
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
         }
     }
 }

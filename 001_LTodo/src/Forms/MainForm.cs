@@ -1229,7 +1229,8 @@ namespace LTodo.Forms
 		private void RebuildHistory()
 		{
 			// Child controls are disposed before Clear, because Clear only detaches them.
-			for (int i = 0; i < this.pnHistory.Controls.Count; i++)
+			// Disposing removes a control from the collection, so the loop runs from the end.
+			for (int i = this.pnHistory.Controls.Count - 1; i >= 0; i--)
 			{
 				this.pnHistory.Controls[i].Dispose();
 			}
@@ -1325,6 +1326,15 @@ namespace LTodo.Forms
 			}
 			else
 			{
+				// As in OpenProject: unsaved changes are offered for saving, Cancel keeps the
+				// current project, and the old project is closed before loading.
+				DialogResult result;
+				CheckIfProjectMustBeSaved(out result);
+				if (result == DialogResult.Cancel)
+					return;
+
+				CloseCurrentProject();
+
 				try
 				{
 					// LoadProjectFromFile raises ProjectLoaded, which already rebuilds the tree
@@ -2534,6 +2544,7 @@ namespace LTodo.Forms
 					e.Graphics.DrawPath(this.selectedNodeBorderPen, p);
 					e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
 				}
+				p.Dispose();
 
             }
         }
@@ -2768,8 +2779,9 @@ namespace LTodo.Forms
 
 		private void tvProjectTree_KeyDown(object sender, KeyEventArgs e)
 		{
-			// Delete removes the selected element after confirmation.
-			if (e.KeyCode == Keys.Delete)
+			// Delete removes the selected element after confirmation; with no node selected there
+			// is nothing to remove.
+			if (e.KeyCode == Keys.Delete && this.tvProjectTree.SelectedNode != null)
 				this.RemoveSelectedElement();
 		}
 
@@ -2919,6 +2931,7 @@ namespace LTodo.Forms
                     e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
                     e.Graphics.FillPath(selectedNodeBackgroundBrush, p);
                     e.Graphics.DrawPath(this.selectedNodeBorderPen, p);
+                    p.Dispose();
                     e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.Default;
                 }
                 else

@@ -9,7 +9,7 @@ namespace LTodo.Forms {
 
         /// <summary>
         /// Brushes, pen and fonts are created once per form and reused on every DrawItem call
-        /// rather than allocated per item.
+        /// rather than allocated per item; Dispose releases them.
         /// </summary>
         private LinearGradientBrush selectedItemBackgroundBrush;
         private SolidBrush selectedItemBorderBrush;

@@ -16,6 +16,10 @@ namespace LTodo.Forms {
             if (disposing && (components != null)) {
                 components.Dispose();
             }
+            // The brushes, pen and fonts that DrawItem reuses go with the form.
+            if (disposing)
+                foreach (IDisposable drawingObject in new IDisposable[] { selectedItemBackgroundBrush, selectedItemBorderBrush, defaultBackgroundBrush, pluginNameBrush, pluginInformationsBrush, selectedItemBorderPen, pluginNameFont, pluginInformationsFont })
+                    drawingObject.Dispose();
             base.Dispose(disposing);
         }
 

@@ -23,9 +23,7 @@ namespace LTodo.Forms
         {
             get
             {
-                // Each part must be digits only; KeyPress filtering does not stop pasted text, so
-                // a non-numeric or out-of-range part throws here. The Minor and Build boxes have
-                // no MaxLength, so more than ten digits overflow int.
+                // btOk_Click lets OK through only when each part is digits that fit an int.
                 return new Version(
                     int.Parse(this.tbReleaseVersionMajorValue.Text),
                     int.Parse(this.tbReleaseVersionMinorValue.Text),
@@ -91,9 +89,10 @@ namespace LTodo.Forms
 
         private void btOk_Click(object sender, EventArgs e)
         {
-            // Each version part is checked on its own; an empty part would make ReleaseVersion
-            // throw when parsed.
-            if (string.Equals(this.tbReleaseVersionMajorValue.Text, string.Empty))
+            // Each version part is checked on its own; a part that is empty, or pasted text that
+            // is not digits fitting an int, would make ReleaseVersion throw when parsed.
+            int part;
+            if (!int.TryParse(this.tbReleaseVersionMajorValue.Text, System.Globalization.NumberStyles.None, null, out part))
             {
                 MessageBox.Show(
                     Program.resourceManager.GetString("ReleaseEditForm.Errors.ReleaseVersionEmpty"),
@@ -103,7 +102,7 @@ namespace LTodo.Forms
                 return;
             }
 
-            if (string.Equals(this.tbReleaseVersionMinorValue.Text, string.Empty))
+            if (!int.TryParse(this.tbReleaseVersionMinorValue.Text, System.Globalization.NumberStyles.None, null, out part))
             {
                 MessageBox.Show(
                     Program.resourceManager.GetString("ReleaseEditForm.Errors.ReleaseVersionEmpty"),
@@ -113,7 +112,7 @@ namespace LTodo.Forms
                 return;
             }
 
-            if (string.Equals(this.tbReleaseVersionBuildValue.Text, string.Empty))
+            if (!int.TryParse(this.tbReleaseVersionBuildValue.Text, System.Globalization.NumberStyles.None, null, out part))
             {
                 MessageBox.Show(
                     Program.resourceManager.GetString("ReleaseEditForm.Errors.ReleaseVersionEmpty"),
