@@ -23,7 +23,7 @@ namespace LTodo.Forms
         /// <summary>
         /// Setting this does not invalidate, so a new glow colour shows only on the next repaint.
         /// </summary>
-        public Color GC
+        public Color GlowColor
         {
             get { return glowColor; }
             set { glowColor = value; }

@@ -116,7 +116,7 @@ namespace LTodo.Forms
             e.Graphics.FillRectangle(titleBackBrush3, new Rectangle(0, this.Height - 10, this.Width, 10));
             e.Graphics.FillRectangle(titleBackBrush2, titleBackBrush2Bounds);
 
-            SolidBrush titleForceBrush = new SolidBrush(Color.White);
+            SolidBrush titleForeBrush = new SolidBrush(Color.White);
             SolidBrush titleShadow1Brush = new SolidBrush(Color.FromArgb(55, 0, 0, 0));
             SolidBrush titleShadow2Brush = new SolidBrush(Color.FromArgb(45, 0, 0, 0));
             SolidBrush titleShadow3Brush = new SolidBrush(Color.FromArgb(25, 0, 0, 0));
@@ -155,15 +155,15 @@ namespace LTodo.Forms
             e.Graphics.DrawString(title, titleFont, titleShadow1Brush, titleShadow1y);
             e.Graphics.DrawString(title, titleFont, titleShadow1Brush, titleShadow2y);
 
-            e.Graphics.DrawString(title, titleFont, titleForceBrush, titleLocation);
+            e.Graphics.DrawString(title, titleFont, titleForeBrush, titleLocation);
 
             // The subtitle is placed at a fixed y of 40 whatever the title font size, so a large
             // title font can overlap it.
-            e.Graphics.DrawString(subTitle, subtitleFont, titleForceBrush, new PointF(8f, 40f));
+            e.Graphics.DrawString(subTitle, subtitleFont, titleForeBrush, new PointF(8f, 40f));
 
             // GDI+ brushes hold native handles and are created on every paint, so each is disposed
             // here.
-            titleForceBrush.Dispose();
+            titleForeBrush.Dispose();
             titleShadow1Brush.Dispose();
             titleShadow2Brush.Dispose();
             titleShadow3Brush.Dispose();

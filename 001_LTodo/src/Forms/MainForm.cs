@@ -764,7 +764,7 @@ namespace LTodo.Forms
 			this.btEditTask.BackColor = System.Drawing.Color.SteelBlue;
 			this.btEditTask.ButtonText = "[ btEditTask ]";
 			this.btEditTask.ForeColor = System.Drawing.Color.White;
-			this.btEditTask.GC = System.Drawing.Color.Cyan;
+			this.btEditTask.GlowColor = System.Drawing.Color.Cyan;
 			this.btEditTask.Image = ((System.Drawing.Image)(resources.GetObject("btEditTask.Image")));
 			this.btEditTask.Location = new System.Drawing.Point(416, 63);
 			this.btEditTask.Name = "btEditTask";
@@ -778,7 +778,7 @@ namespace LTodo.Forms
 			this.btAbortTask.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(0)))), ((int)(((byte)(0)))));
 			this.btAbortTask.ButtonText = "[ btAbortTask ]";
 			this.btAbortTask.ForeColor = System.Drawing.Color.White;
-			this.btAbortTask.GC = System.Drawing.Color.Red;
+			this.btAbortTask.GlowColor = System.Drawing.Color.Red;
 			this.btAbortTask.Image = global::LTodo.Properties.Resources.Remove24;
 			this.btAbortTask.Location = new System.Drawing.Point(220, 63);
 			this.btAbortTask.Name = "btAbortTask";
@@ -792,7 +792,7 @@ namespace LTodo.Forms
 			this.btFinishTask.BackColor = System.Drawing.Color.Green;
 			this.btFinishTask.ButtonText = "[ btFinishTask ]";
 			this.btFinishTask.ForeColor = System.Drawing.Color.White;
-			this.btFinishTask.GC = System.Drawing.Color.Lime;
+			this.btFinishTask.GlowColor = System.Drawing.Color.Lime;
 			this.btFinishTask.Image = global::LTodo.Properties.Resources.accept1;
 			this.btFinishTask.Location = new System.Drawing.Point(24, 63);
 			this.btFinishTask.Name = "btFinishTask";
@@ -807,7 +807,7 @@ namespace LTodo.Forms
 			this.btActiveTask.BackColor = System.Drawing.Color.Green;
 			this.btActiveTask.ButtonText = "[ btActiveTask ]";
 			this.btActiveTask.ForeColor = System.Drawing.Color.White;
-			this.btActiveTask.GC = System.Drawing.Color.Lime;
+			this.btActiveTask.GlowColor = System.Drawing.Color.Lime;
 			this.btActiveTask.Image = ((System.Drawing.Image)(resources.GetObject("btActiveTask.Image")));
 			this.btActiveTask.Location = new System.Drawing.Point(24, 63);
 			this.btActiveTask.Name = "btActiveTask";
@@ -929,7 +929,7 @@ namespace LTodo.Forms
 			this.btEditRelease.BackColor = System.Drawing.Color.SteelBlue;
 			this.btEditRelease.ButtonText = "[ btEditRelease ]";
 			this.btEditRelease.ForeColor = System.Drawing.Color.White;
-			this.btEditRelease.GC = System.Drawing.Color.Cyan;
+			this.btEditRelease.GlowColor = System.Drawing.Color.Cyan;
 			this.btEditRelease.Image = ((System.Drawing.Image)(resources.GetObject("btEditRelease.Image")));
 			this.btEditRelease.Location = new System.Drawing.Point(24, 63);
 			this.btEditRelease.Name = "btEditRelease";
@@ -1020,7 +1020,7 @@ namespace LTodo.Forms
 			this.btEditTaskGroup.BackColor = System.Drawing.Color.SteelBlue;
 			this.btEditTaskGroup.ButtonText = "[ btEditTaskGroup ]";
 			this.btEditTaskGroup.ForeColor = System.Drawing.Color.White;
-			this.btEditTaskGroup.GC = System.Drawing.Color.Cyan;
+			this.btEditTaskGroup.GlowColor = System.Drawing.Color.Cyan;
 			this.btEditTaskGroup.Image = ((System.Drawing.Image)(resources.GetObject("btEditTaskGroup.Image")));
 			this.btEditTaskGroup.Location = new System.Drawing.Point(24, 63);
 			this.btEditTaskGroup.Name = "btEditTaskGroup";
@@ -1278,19 +1278,19 @@ namespace LTodo.Forms
 					Panel panel = new Panel();
 					panel.Size = new Size(this.pnHistory.Width, 25);
 
-					Label date = new Label();
+					Label lbProjectPath = new Label();
 					// The label text is the full path; the click handler loads the file named by
 					// this text.
-					date.Text = Program.configuration.LastProjects[i];
-					date.Font = new Font(Program.privateFonts.Families[0], 8.25f, FontStyle.Underline);
-					date.ForeColor = Color.FromArgb(110, 115, 125);
+					lbProjectPath.Text = Program.configuration.LastProjects[i];
+					lbProjectPath.Font = new Font(Program.privateFonts.Families[0], 8.25f, FontStyle.Underline);
+					lbProjectPath.ForeColor = Color.FromArgb(110, 115, 125);
 
 					// Size
-					date.AutoSize = true;
+					lbProjectPath.AutoSize = true;
 
-					date.Location = new Point(20, 00);
-					date.Cursor = Cursors.Hand;
-					date.Click += new EventHandler(elementLabel_Click);
+					lbProjectPath.Location = new Point(20, 00);
+					lbProjectPath.Cursor = Cursors.Hand;
+					lbProjectPath.Click += new EventHandler(elementLabel_Click);
 
 					Image img = LTodo.Properties.Resources.PLTFile;
 					PictureBox pictureBox = new PictureBox();
@@ -1298,7 +1298,7 @@ namespace LTodo.Forms
 					pictureBox.Size = new Size(16, 16);
 
 					panel.Controls.Add(pictureBox);
-					panel.Controls.Add(date);
+					panel.Controls.Add(lbProjectPath);
 					this.pnHistory.Controls.Add(panel);
 
 					ToolStripMenuItem item = new ToolStripMenuItem(Program.configuration.LastProjects[i]);

@@ -83,7 +83,7 @@ namespace LTodo.Forms {
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "[ pluginsAssociationForm_Title ]";
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PluginsManagementForm_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.PluginsAssociationForm_KeyDown);
             this.ResumeLayout(false);
 
         }

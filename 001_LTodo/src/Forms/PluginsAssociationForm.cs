@@ -68,7 +68,7 @@ namespace LTodo.Forms {
             e.Graphics.DrawString(plugin.Description, pluginInformationsFont, pluginInformationsBrush, e.Bounds.X, e.Bounds.Y + 18);
         }
 
-        private void PluginsManagementForm_KeyDown(object sender, KeyEventArgs e) {
+        private void PluginsAssociationForm_KeyDown(object sender, KeyEventArgs e) {
             // KeyPreview is on, so Escape reaches the form even while the list has focus.
             if (e.KeyCode == Keys.Escape) DialogResult = DialogResult.Cancel;
         }
