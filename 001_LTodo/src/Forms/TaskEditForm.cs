@@ -28,7 +28,7 @@ namespace LTodo.Forms
         private Label lbTaskChangeLogDescriptionTitle;
 
         /// <summary>
-        /// 创建一个TaskEditForm对象，如果source为空表示是新建，否则表示编辑内容
+        /// Builds the dialog: a null source creates a new task, otherwise source is edited.
         /// </summary>
         /// <param name="source"></param>
         public TaskEditForm(Task source)

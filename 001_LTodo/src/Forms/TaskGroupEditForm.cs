@@ -146,7 +146,7 @@ namespace LTodo.Forms
         #endregion
 
         /// <summary>
-        /// 创建一个TaskGroupEditForm对象，如果source为空表示是新建，否则表示编辑内容
+        /// Builds the dialog: a null source creates a new task group, otherwise source is edited.
         /// </summary>
         /// <param name="source"></param>
         public TaskGroupEditForm(TaskGroup source)
