@@ -415,8 +415,8 @@ namespace LTodo.Forms
             // The ellipse is twice the width and three times the height of the control and starts
             // a quarter of the way down, so only its upper part falls inside the button.
             RectangleF rectGlow = new RectangleF(
-                /* x    */ -(float)(this.Width) * 0.5f,
-                /* y    */ (float)(this.Height) * 0.25f,
+                /* x    */ -this.Width * 0.5f,
+                /* y    */ this.Height * 0.25f,
                 /* dx   */ this.Width * 2,
                 /* dy   */ this.Height * 3);
 
@@ -446,7 +446,6 @@ namespace LTodo.Forms
                         }
                     }
                     disabledImage = buffImg;
-                    buffImg = null;
                 }
             }
         }

@@ -33,7 +33,7 @@ namespace BasePlugins
 			if (!Directory.Exists(parameters[0].Content)) throw new Exception("Dossier introuvable.");
 
 			StringBuilder sb = new StringBuilder();
-			sb.AppendLine("Projet " + projectName + " version " + source.VersionString.ToString());
+			sb.AppendLine("Projet " + projectName + " version " + source.VersionString);
 			sb.AppendLine("-------------");
 
 			int fg, ft;

@@ -1156,7 +1156,7 @@ namespace LTodo.Forms
             this.usedPluginBrush = new SolidBrush(Color.FromArgb(16, 97, 166));
 
             // Load projet by configuration
-            if ((object)Program.currentProject != null)
+            if (Program.currentProject != null)
             {
                 // Generate Project's Tree
                 GenerateProjectTree(Program.currentProject);
@@ -1292,9 +1292,8 @@ namespace LTodo.Forms
 					lbProjectPath.Cursor = Cursors.Hand;
 					lbProjectPath.Click += new EventHandler(elementLabel_Click);
 
-					Image img = LTodo.Properties.Resources.PLTFile;
 					PictureBox pictureBox = new PictureBox();
-					pictureBox.Image = img;
+					pictureBox.Image = LTodo.Properties.Resources.PLTFile;
 					pictureBox.Size = new Size(16, 16);
 
 					panel.Controls.Add(pictureBox);
@@ -1887,10 +1886,8 @@ namespace LTodo.Forms
 			{
 				if (form.ShowDialog() == DialogResult.OK)
 				{
-					// Needs a selected node; with none, SelectedNode is null and this throws.
-					int selectedElementLevel = this.tvProjectTree.SelectedNode.Level;
-
 					// On cherche le parent dans l'arbre
+					// Needs a selected node; with none, node is null and the loop below throws.
 					TreeNode node = this.tvProjectTree.SelectedNode;
 
 					// Walks up to the nearest ancestor that can hold task groups, so a task, group
@@ -1925,7 +1922,6 @@ namespace LTodo.Forms
 			{
 				if (form.ShowDialog() == DialogResult.OK)
 				{
-					int selectedElementLevel = this.tvProjectTree.SelectedNode.Level;
 					TreeNode node = this.tvProjectTree.SelectedNode;
 
 					// On cherche le parent dans l'arbre
@@ -2174,7 +2170,7 @@ namespace LTodo.Forms
 
         private void SaveProject()
 		{
-            if ((object)Program.currentProject != null)
+            if (Program.currentProject != null)
             {
                 // A project with no file path goes through Save As; cancelling that dialog leaves
                 // it unsaved and dirty.
@@ -2274,7 +2270,7 @@ namespace LTodo.Forms
         private void GenerateProjectTree(Project project)
         {
             // Throws on null so callers never show an empty tree by mistake.
-            if ((object)project == null)
+            if (project == null)
                 throw new ArgumentException("Project can't be null.");
 
             tvProjectTree.Nodes.Clear();
@@ -2312,7 +2308,7 @@ namespace LTodo.Forms
 
                     // The last release in project order ends up selected, which also fills the
                     // details panel.
-                    if ((object)release == (object)project.Releases[project.Releases.Length - 1])
+                    if (release == project.Releases[project.Releases.Length - 1])
                         tvProjectTree.SelectedNode = releaseNode;
                 }
             }
@@ -2588,7 +2584,7 @@ namespace LTodo.Forms
 
         private void tvProjectTree_MouseDown(object sender, MouseEventArgs e)
         {
-            if ((object)Program.currentProject != null)
+            if (Program.currentProject != null)
             {
                 TreeNode node = tvProjectTree.GetNodeAt(e.Location);
 
@@ -2892,7 +2888,7 @@ namespace LTodo.Forms
             }
 
             // Right click shows Remove only when over an item.
-            if ((object)Program.currentProject != null && e.Button == MouseButtons.Right)
+            if (Program.currentProject != null && e.Button == MouseButtons.Right)
             {
 
                 if (index != -1)
@@ -2978,7 +2974,7 @@ namespace LTodo.Forms
         /// <exception cref="InvalidOperationException">Error : The given source is null.</exception>
         private void ShowTaskDetailsPanel(Task source)
         {
-            if ((object)source == null)
+            if (source == null)
                 throw new InvalidOperationException("Source can't be null.");
 
             this.tsMainToolStrip_btNewRelease.Enabled = true;

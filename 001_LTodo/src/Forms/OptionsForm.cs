@@ -595,7 +595,7 @@ namespace LTodo.Forms
             // NumericUpDown throws ArgumentOutOfRangeException when Value is outside
             // Minimum..Maximum, so a stored interval below 1 or above 180 makes the constructor
             // fail here.
-            numAutoSaveInterval.Value = (decimal)Program.configuration.AutoSaveInterval;
+            numAutoSaveInterval.Value = Program.configuration.AutoSaveInterval;
 
             // Setting Checked above raises CheckedChanged only when the value changes. If autosave
             // is off, the box stays false, the handler never runs, and the interval controls would

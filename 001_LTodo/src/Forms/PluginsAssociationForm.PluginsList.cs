@@ -42,7 +42,7 @@ namespace LTodo.Forms
                 {
                     foreach (PluginConfiguration config in Program.currentProject.UsedPlugins)
                     {
-                        if (config.Name == ((Object)plugin.Value).ToString())
+                        if (config.Name == plugin.Value.ToString())
                         {
                             pluginIsAlreadyUse = true;
                             break;

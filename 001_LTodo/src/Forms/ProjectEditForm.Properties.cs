@@ -12,7 +12,7 @@ namespace LTodo.Forms
 		public String ProjectBasePath
 		{
 			// Returns the same text as ProjectName.
-			get { return string.Format("{0}", tbProjectNameValue.Text); }
+			get { return tbProjectNameValue.Text; }
 		}
 
 		#endregion

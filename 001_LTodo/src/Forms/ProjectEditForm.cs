@@ -60,7 +60,7 @@ namespace LTodo.Forms {
                 pluginCheckBox.CheckedChanged += new EventHandler(pluginCheckBox_CheckedChanged);
                 // Search if this plugin is a usedPlugin
                 // (after the handler is attached, so that pluginsToUseCount counts the box).
-                if ((object)source != null)
+                if (source != null)
                     pluginCheckBox.Checked = source.UsePlugin(plugin.ToString());
                 flpPluginsSelectionContent.Controls.Add(pluginCheckBox);
             }

@@ -131,12 +131,12 @@ namespace LTodo.Forms
         }
 
         /// <summary>
-        /// Shared by the three version boxes: digits and backspace (code 8) pass, '.' moves focus
+        /// Shared by the three version boxes: digits and backspace pass, '.' moves focus
         /// to the next box, and all else is dropped.
         /// </summary>
         private void VersionTextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (char.IsDigit(e.KeyChar) || (int)e.KeyChar == 8)
+            if (char.IsDigit(e.KeyChar) || e.KeyChar == (char)Keys.Back)
             {
                 e.Handled = false;
             }
